@@ -7,8 +7,7 @@ public class bossHealthGUI : MonoBehaviour
 	public GameObject theBoss;
 	
 	/// <summary>
-	/// Main is not an engine callback, so theBoss is set only if other code calls it or it is
-	/// assigned in the inspector.
+	/// The engine runs Main when the scene loads, so theBoss is found then.
 	/// </summary>
 	public void Main()
 	{

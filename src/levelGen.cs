@@ -419,7 +419,7 @@ public class levelGen : MonoBehaviour
     	// has no door leading to an unvisited neighbour.
     	for (int x = 2; x > 1; x++){
     		if (x == 20){
-    			x = 0;
+    			x = 2;
     		}
     		roomAccess[checkX][checkY] = 1;
     		// Each case tries the four directions in a different rotated order, starting from the
