@@ -114,7 +114,7 @@ public static class Host
 
 	static bool Named(GameObject o, string name)
 	{
-		return o.name == name || o.tag == name || o.name == name + "(Clone)";
+		return o.name == name || o.tag == name;
 	}
 
 	static GameObject Find(string name)

@@ -49,7 +49,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public int layer;
 		public AnimationBlendMode blendMode;
 		public bool enabled;
@@ -70,7 +69,7 @@ namespace UnityEngine
 				if (states == null)
 					states = new Dictionary<string, AnimationState>();
 				if (!states.ContainsKey(name))
-					states[name] = new AnimationState { name = name };
+					states[name] = new AnimationState();
 				return states[name];
 			}
 		}

@@ -166,11 +166,6 @@ namespace UnityEngine
 			return made;
 		}
 
-		public T AddComponent<T>() where T : Component
-		{
-			return (T)AddComponent(typeof(T));
-		}
-
 		/// <summary>
 		/// Calls the named method on every script of this object that has it.
 		/// </summary>
