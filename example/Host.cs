@@ -80,8 +80,9 @@ public static class Host
 			break;
 		case "button":
 			button = int.Parse(words[1]);
-			Input.buttons[button] = Input.anyKeyDown = words[2] == "down";
-			Input.buttonsUp[button] = !Input.anyKeyDown;
+			bool down = words[2] == "down";
+			Input.buttons[button] = Input.anyKeyDown = down;
+			Input.buttonsUp[button] = !down;
 			Frames(1);
 			break;
 		case "touch":
