@@ -30,7 +30,11 @@ public static class Host
 	{
 		if (Engine.physics == null)
 			Scenes.Register();
-		Engine.physics = Contact;
+		Engine.physics = () =>
+		{
+			Follow();
+			Contact();
+		};
 		touchA = touchB = null;
 		scene = drawn = null;
 		Engine.Load(level);
@@ -126,6 +130,16 @@ public static class Host
 	static Collider ColliderOf(GameObject o)
 	{
 		return o.GetComponent<Collider>() ?? (Collider)o.AddComponent(typeof(Collider));
+	}
+
+	/// <summary>
+	/// Keeps the main camera 18 above the player, as the scene's camera does.
+	/// </summary>
+	static void Follow()
+	{
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player && Camera.main)
+			Camera.main.transform.position = player.transform.position + new Vector3(0, 18, 0);
 	}
 
 	/// <summary>

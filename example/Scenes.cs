@@ -41,6 +41,8 @@ public static class Scenes
 		"PewPew pewPew Scattergun spreadGun LemonRock rock SuperSoaker waterGun Disintergrator disintGun " +
 		"Vevuzela vuvu SpaceGun spGun SpaceCannon spCannon").Split(' ');
 	static readonly string[] hats = "football cowboy pylon viking pope squid tophat slug".Split(' ');
+	// what a kill of any enemy but the boss scores
+	const int enemyScore = 10;
 
 	// placeholders made for the scene being built, by field
 	static Dictionary<string, object> made = new Dictionary<string, object>();
@@ -111,7 +113,9 @@ public static class Scenes
 		Player();
 		Make("fallout", "fallout", null, typeof(Collider));
 		// itemGenSeed spans the pickups' whole roll range, 0 to 101
-		Make("levelGen", null, null, typeof(levelGen)).GetComponent<levelGen>().itemGenSeed = 102;
+		levelGen generator = Make("levelGen", null, null, typeof(levelGen)).GetComponent<levelGen>();
+		generator.itemGenSeed = 102;
+		generator.canHaveChasers = true;
 	}
 
 	static void Boss()
@@ -127,6 +131,7 @@ public static class Scenes
 		for (int i = 0; i < guards.Length; i++)
 		{
 			GameObject guard = Make(guards[i].Name, "enemy", null, typeof(Collider), typeof(enemyHealth), guards[i]);
+			guard.GetComponent<enemyHealth>().scoreFor = enemyScore;
 			guard.transform.position = new Vector3(i * 10 - 10, 3.1f, -25);
 			Spawn(Make("turrentGun", null, guard.transform).transform);
 		}
@@ -149,8 +154,8 @@ public static class Scenes
 	{
 		GameObject player = Make("Player", "Player", null, typeof(AudioSource), typeof(Collider));
 		player.transform.position = new Vector3(0, 2, 0);
-		// 18 above the player, looking straight down; not its child, since a camera that turned
-		// with the player would turn the pointer's point with it, and the player would spin
+		// looking straight down, kept 18 above the player by the host; not its child, since a camera
+		// that turned with the player would turn the pointer's point with it, and the player would spin
 		GameObject cam = Make("Main Camera", "MainCamera", null, typeof(Camera));
 		cam.transform.position = new Vector3(0, 20, 0);
 		cam.transform.rotation = Quaternion.Euler(90, 0, 0);
@@ -253,7 +258,7 @@ public static class Scenes
 			Add(go, typeof(canisterCollide));
 		else if (enemies.TryGetValue(name, out scripts))
 		{
-			Add(go, typeof(enemyHealth), scripts[0]);
+			Add(go, typeof(enemyHealth), scripts[0]).GetComponent<enemyHealth>().scoreFor = enemyScore;
 			if (name == "chaser")
 				Make("body", "chaser", go.transform, typeof(Collider));
 			else if (scripts.Length > 1)

@@ -123,6 +123,8 @@ public class PlayerController : MonoBehaviour {
 		// These calls hide every model, then show and reapply the gun and hat carried over.
 		activateWeapon(-1);
 		activateHat(-1);
+		// The hit flags are static too; a hit in the last level is not charged again here.
+		gotHit = gotHitBad = false;
 	
 	} 
 		

@@ -16,11 +16,12 @@ public class canisterControl : MonoBehaviour
 	public static bool prpHealth = false;
 	
 	/// <summary>
-	/// Picks one of six colour pairs, so exactly two flags are set by each call. Flags set by
-	/// earlier calls are never cleared here, so repeated calls can leave more than two set.
+	/// Picks one of six colour pairs, so exactly two flags are set by each call. The last draw's
+	/// flags are cleared first.
 	/// </summary>
 	public static void randomizeColours()
 	{
+		redHealth = grnHealth = bluHealth = prpHealth = false;
 		// The integer overload of Range excludes the upper bound, giving 0 to 5.
 		int randomNumber = UnityEngine.Random.Range(0, 6);
 		switch (randomNumber) {

@@ -117,7 +117,7 @@ public class levelGen : MonoBehaviour
     	spawnEnemy(enemyOptions[a], secondPos, firstPos);
     }
     
-    public void spawnEnemy(object enemyID, object runnerHeight, object turretHeight)
+    public void spawnEnemy(object enemyID, object turretHeight, object runnerHeight)
     {
     		switch (System.Convert.ToInt32(enemyID))
     		{
@@ -660,9 +660,6 @@ public class levelGen : MonoBehaviour
 					turretHeight = new Vector3 ((xPos*Xspace+6), 3.1f, (yPos*(0-Yspace)-2));
 					if (getRoomEnemies < enemyOptions.length)
 						getRoomEnemies = (int)enemyOptions[getRoomEnemies];
-					// The arguments are passed as (turret, runner) into parameters named
-					// (runnerHeight, turretHeight). Inside spawnEnemy the names are swapped again,
-					// so each prefab gets its intended height.
 					spawnEnemy(getRoomEnemies, turretHeight, runnerHeight);
 					getRoomEnemies = Random.Range(0, enemyGenSeed);
 					runnerHeight = new Vector3 ((xPos*Xspace-6), 2, (yPos*(0-Yspace)-2));
@@ -732,9 +729,8 @@ public class levelGen : MonoBehaviour
 				}
 			}
 		}
-		// This guarantees the key holder that Start picks out. Like the room spawns, the two
-		// vectors reach spawnGuarantee swapped relative to its parameter names, and it swaps them
-		// back.
+		// This guarantees the key holder that Start picks out. spawnGuarantee hands the turret's
+		// vector on first, as spawnEnemy takes it.
 		if (spawnedEnemyCount == 0){
 			runnerHeight = new Vector3 ((startX*Xspace+6), 2.1f, (startY*(0-Yspace)-2));
 			turretHeight = new Vector3 ((startX*Xspace+6), 3.1f, (startY*(0-Yspace)-2));

@@ -8,6 +8,12 @@ public class textBack : MonoBehaviour
 	
 	static public bool isActive = true;
 
+	// Each visit starts as the first: Back hidden but active.
+	public virtual void Awake (){
+	backText = "";
+	isActive = true;
+	}
+
 
 /// <summary>
 /// Called by the Next button so Back reappears once the player has left slide 0.

@@ -13,6 +13,7 @@ public class textNext : MonoBehaviour
 	/// </summary>
 	public virtual void Awake (){
 	nextText = "next";
+	isActive = true;
 	}
 	
 	/// <summary>

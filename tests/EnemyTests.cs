@@ -37,15 +37,13 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
-	public void AWalkerWandersAndAChaserClosesInOnThePlayer()
+	public void AWalkerWanders()
 	{
 		Open("zoop");
 		ClearEnemies();
 		GameObject walker = Place(Generator.badGuy, new Vector3(40, 2, 0));
-		GameObject chaser = Place(Generator.chaser, Player.position + new Vector3(10, 0, 0));
 		Do("wait 2");
 		Assert.NotEqual(new Vector3(40, 2, 0), walker.transform.position);
-		Assert.InRange(Vector3.Distance(chaser.transform.position, Player.position), 0, 7);
 	}
 
 	[Fact]

@@ -72,11 +72,11 @@ public abstract class GameTest
 	}
 
 	/// <summary>
-	/// Takes the level's own enemies away, so that only those a test places act.
+	/// Takes the level's own enemies away but the one kept, so that only those a test places act.
 	/// </summary>
-	protected static void ClearEnemies()
+	protected static void ClearEnemies(GameObject kept = null)
 	{
-		foreach (GameObject enemy in Tagged("enemy"))
+		foreach (GameObject enemy in Tagged("enemy").Where(e => e != kept))
 			Object.Destroy(enemy);
 		Engine.Frame();
 	}

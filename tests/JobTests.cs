@@ -84,6 +84,9 @@ public class JobTests : GameTest
 		Do("mouse 600 300");
 		Assert.Equal(90, Player.eulerAngles.y, 1);
 		Assert.Equal("idle", Find<Animation>("zoop").playing);
+		Player.position = new Vector3(15, 2, 0);
+		Do("mouse 800 300");
+		Assert.Equal(90, Player.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -150,12 +153,15 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void ATurretInRangeTurnsToThePlayerAndFiresOncePerOddSecond()
+	public void TheLevelsChaserClosesInAndATurretInRangeTurnsToThePlayerAndFiresOncePerOddSecond()
 	{
 		Open("zoop");
-		ClearEnemies();
+		GameObject chaser = Tagged("enemy").First(e => e.GetComponent<chaserMove>());
+		ClearEnemies(chaser);
+		chaser.transform.position = Player.position + new Vector3(-10, 0, 0);
 		GameObject turret = Place(Generator.simpleTurret, new Vector3(10, 3.1f, 0));
 		Do("wait 2");
+		Assert.InRange(Vector3.Distance(chaser.transform.position, Player.position), 0, 7);
 		Assert.Single(Tagged("enemyProjectile"));
 		Do("wait 2");
 		Assert.Equal(2, Tagged("enemyProjectile").Length);
@@ -169,12 +175,13 @@ public class JobTests : GameTest
 		enemyHealth holder = Tagged("enemy").Select(e => e.GetComponent<enemyHealth>()).Single(e => e.isKeyMaster);
 		holder.transform.position = Player.position + new Vector3(0, 0, 3);
 		Thing("playerProjectileLaser", 3);
-		Do("touch enemy playerProjectileLaser");
+		Do("touch playerProjectileLaser enemy");
 		Assert.Equal(5, holder.health);
 		Thing("playerProjectileRocket", 3);
-		Do("touch enemy playerProjectileRocket");
+		Do("touch playerProjectileRocket enemy");
 		Assert.False(holder);
 		Assert.Equal(holder.transform.position, Tagged("aKey").Single().transform.position);
+		Assert.NotEqual(0, holder.scoreFor);
 		Assert.Equal(holder.scoreFor, ScoreControl.currentScore);
 	}
 

@@ -96,4 +96,12 @@ public class LevelGenTests : GameTest
 			Assert.All(placed, o => Assert.Contains(Cell(o), reached));
 		}
 	}
+
+	[Fact]
+	public void TurretsStandAtTheTurretsHeightAndWalkersAtTheWalkers()
+	{
+		foreach (Dictionary<Tuple<int, int>, string> rooms in Levels())
+			foreach (GameObject enemy in Tagged("enemy"))
+				Assert.Equal(enemy.name.Contains("Turret") ? 3.1f : 2f, enemy.transform.position.y);
+	}
 }

@@ -62,4 +62,16 @@ public class MenuTests : GameTest
 		Assert.Equal("", Text("Back"));
 		Assert.Equal("Next", Text("Next"));
 	}
+
+	[Fact]
+	public void ASecondVisitStartsAsTheFirstWithBackHiddenAndNextWorking()
+	{
+		Open("how2play");
+		for (int i = 0; i < 9; i++)
+			Do("click Next");
+		Do("click Menu", "click How to play", "wait 0.1");
+		Assert.Equal("", Text("Back"));
+		Do("click Next");
+		Assert.Equal("slideB", Icon("slides"));
+	}
 }

@@ -29,6 +29,16 @@ public class PlayerTests : GameTest
 	}
 
 	[Fact]
+	public void AHitIsNotChargedAgainOnTheNextFloor()
+	{
+		Open("zoop");
+		Hit("enemyProjectileFire");
+		Do("touch Player levelUp", "wait 0.1");
+		Assert.Equal("boss", Application.loadedLevelName);
+		Assert.Equal(6, HealthControl.LIVES);
+	}
+
+	[Fact]
 	public void ARocketHitsWhileTouchingAndAChaserHitsAndDies()
 	{
 		Open("zoop");
@@ -154,6 +164,16 @@ public class PlayerTests : GameTest
 		Assert.Equal(2, PlayerController.cap);
 		Assert.Equal("capGrn", Icon("capsule"));
 		Assert.Single(Tagged("capRedPickup"));
+	}
+
+	[Fact]
+	public void EachLevelDrawsOnePairOfHealingColours()
+	{
+		for (int level = 0; level < 4; level++)
+		{
+			Open("zoop");
+			Assert.Equal(2, new[] { canisterControl.redHealth, canisterControl.grnHealth, canisterControl.bluHealth, canisterControl.prpHealth }.Count(h => h));
+		}
 	}
 
 	[Fact]
