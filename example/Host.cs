@@ -138,8 +138,9 @@ public static class Host
 	static void Follow()
 	{
 		GameObject player = GameObject.FindWithTag("Player");
-		if (player && Camera.main)
-			Camera.main.transform.position = player.transform.position + new Vector3(0, 18, 0);
+		Camera cam = Camera.main;
+		if (player && cam)
+			cam.transform.position = player.transform.position + new Vector3(0, 18, 0);
 	}
 
 	/// <summary>
