@@ -179,9 +179,9 @@ public class PlayerController : MonoBehaviour {
 		}
 		else if(gotHitBad)
 		{
-			var expl= Instantiate (explosion, gameObject.transform.position , Quaternion.identity); 
 			if(injurable)
 			{
+				var expl= Instantiate (explosion, gameObject.transform.position , Quaternion.identity); 
 				audio.PlayOneShot(hurtSound);
 				// A bad hit is worth two. With an empty buffer both come off LIVES. With a buffer
 				// of 1, the buffer takes one and LIVES the other. After a loss the buffer is

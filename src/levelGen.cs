@@ -261,8 +261,9 @@ public class levelGen : MonoBehaviour
     	roomOptions.Add(105);
     	roomOptions.Add(35);
     	roomOptions.Add(210);
-    	// The outer arrays are sized in the constructor from the default roomXLength. Changing
-    	// roomXLength in the inspector makes roomArray's length differ from the loop bound.
+    	// Sized here, after the inspector has set roomXLength.
+    	roomArray = new int[roomXLength][];
+    	roomAccess = new int[roomXLength][];
     	for (int i = 0; i < roomXLength; i++){
 	        roomArray[i] = new int[roomYLength];
 	        roomAccess[i] = new int[roomYLength];

@@ -104,4 +104,14 @@ public class LevelGenTests : GameTest
 			foreach (GameObject enemy in Tagged("enemy"))
 				Assert.Equal(enemy.name.Contains("Turret") ? 3.1f : 2f, enemy.transform.position.y);
 	}
+
+	[Fact]
+	public void AGeneratorWhoseGridWasWidenedBuildsEveryColumn()
+	{
+		Open("zoop");
+		levelGen wide = Engine.Prefab(Generator.gameObject).GetComponent<levelGen>();
+		wide.roomXLength = 9;
+		UnityEngine.Object.Instantiate(wide, new Vector3(), Quaternion.identity);
+		Assert.Equal(35 + 45, Engine.Live().Count(o => o.name.StartsWith("room")));
+	}
 }

@@ -46,6 +46,7 @@ public class PlayerTests : GameTest
 		Assert.Equal(5, HealthControl.LIVES);
 		Assert.Empty(Tagged("enemyProjectileRocket"));
 		Do("wait 1");
+		Assert.Single(Engine.Live(), o => o.name == "explosion(Clone)");
 		GameObject chaser = Place(Generator.chaser, Player.position);
 		Do("touch Player chaser", "wait 0.1");
 		Assert.Equal(3, HealthControl.LIVES);
