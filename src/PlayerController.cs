@@ -181,7 +181,7 @@ public class PlayerController : MonoBehaviour {
 		{
 			if(injurable)
 			{
-				var expl= Instantiate (explosion, gameObject.transform.position , Quaternion.identity); 
+				Instantiate (explosion, gameObject.transform.position , Quaternion.identity); 
 				audio.PlayOneShot(hurtSound);
 				// A bad hit is worth two. With an empty buffer both come off LIVES. With a buffer
 				// of 1, the buffer takes one and LIVES the other. After a loss the buffer is
@@ -393,13 +393,13 @@ public class PlayerController : MonoBehaviour {
 		else if(hit.gameObject.tag == "enemyProjectile")
 		{
 			gotHit = true;
-			var hitty = Instantiate (laserHit, hit.gameObject.transform.position , Quaternion.identity); 
+			Instantiate (laserHit, hit.gameObject.transform.position , Quaternion.identity); 
 			Destroy(hit.gameObject); 
 		}
 		else if(hit.gameObject.tag == "enemyProjectileFire")
 		{
 			gotHit = true;
-			var hitty = Instantiate (fireHit, gameObject.transform.position , Quaternion.identity);
+			Instantiate (fireHit, gameObject.transform.position , Quaternion.identity);
 			Destroy(hit.gameObject);  
 		}
 		else if(hit.gameObject.tag == "chaser")
@@ -1190,9 +1190,8 @@ public class PlayerController : MonoBehaviour {
 	/// </summary>
 	public void openCapsule()
 	{
-		var canisterHolder = cap; 
 		var healyorna = false;
-		switch (canisterHolder)
+		switch (cap)
 		{ 
 			case 1: healyorna = canisterControl.redHealth; break;
 			case 2: healyorna = canisterControl.grnHealth; break;
@@ -1201,11 +1200,11 @@ public class PlayerController : MonoBehaviour {
 		}
 		if (healyorna) 
 		{
-			var healBub = Instantiate (healBubPF, transform.Find("gun").Find("spawnPoint").transform.position, transform.rotation);
+			Instantiate (healBubPF, transform.Find("gun").Find("spawnPoint").transform.position, transform.rotation);
 		} 
 		else
 		{
-			var deathBub = Instantiate (deathBubPF, transform.Find("gun").Find("spawnPoint").transform.position, transform.rotation);
+			Instantiate (deathBubPF, transform.Find("gun").Find("spawnPoint").transform.position, transform.rotation);
 		}
 		
 		canisterControl.cycleCapsule(0);

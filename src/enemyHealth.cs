@@ -42,14 +42,14 @@ public class enemyHealth : MonoBehaviour
 		if (health <= 0)
 		{
 			//instantiate the explosion
-			Transform explosionTransform = (Transform) Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+			Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
 			//delete this game object
 			Destroy(gameObject);
 			// Destroy takes effect at the end of the frame, so the position is still readable here
 			// and score is added only once.
 			if (isKeyMaster)
 			{
-				newKey = (Transform) Instantiate(keyDrop, gameObject.transform.position, Quaternion.identity);
+				newKey = Instantiate(keyDrop, gameObject.transform.position, Quaternion.identity);
 			}
 			ScoreControl.currentScore += scoreFor;
 			if (isBoss)
@@ -77,15 +77,14 @@ public class enemyHealth : MonoBehaviour
 			Destroy(hit.gameObject);
 			// The hit object still exists until the frame ends, so its position is usable after
 			// Destroy.
-			Transform explosionTransform = (Transform) Instantiate(laserHit, hit.gameObject.transform.position, Quaternion.identity);
+			Instantiate(laserHit, hit.gameObject.transform.position, Quaternion.identity);
 		}
 		else
 		{
-			Transform explosionTransform2;
 			if (hit.gameObject.tag == "playerProjectileRocket")
 			{
 				//instantiate the explosion
-				explosionTransform2 = (Transform) Instantiate(explosion2, hit.gameObject.transform.position, Quaternion.identity);
+				Instantiate(explosion2, hit.gameObject.transform.position, Quaternion.identity);
 				health -= 50;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -93,7 +92,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "playerProjectileFire")
 			{
 				//instantiate the explosion
-				Transform explosionTransform = (Transform) Instantiate(fireHit, gameObject.transform.position, Quaternion.identity);
+				Instantiate(fireHit, gameObject.transform.position, Quaternion.identity);
 				health -= 2;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -103,11 +102,11 @@ public class enemyHealth : MonoBehaviour
 				health -= 15;
 				//delete this game object
 				Destroy(hit.gameObject);
-				Transform explosionTransform = (Transform) Instantiate(laserHit, hit.gameObject.transform.position, Quaternion.identity);
+				Instantiate(laserHit, hit.gameObject.transform.position, Quaternion.identity);
 			}
 			else if (hit.gameObject.tag == "playerProjectileWater")
 			{
-				Transform explosionTransform = (Transform) Instantiate(laserHit, hit.gameObject.transform.position, Quaternion.identity);
+				Instantiate(laserHit, hit.gameObject.transform.position, Quaternion.identity);
 				health -= 1;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -115,7 +114,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "playerProjectileDisint")
 			{
 				//instantiate the explosion
-				explosionTransform2 = (Transform) Instantiate(explosion2, hit.gameObject.transform.position, Quaternion.identity);
+				Instantiate(explosion2, hit.gameObject.transform.position, Quaternion.identity);
 				health -= 80;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -123,7 +122,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "playerProjectileVuvu")
 			{
 				//instantiate the explosion
-				Transform explosionTransform = (Transform) Instantiate(laserHit, gameObject.transform.position, Quaternion.identity);
+				Instantiate(laserHit, gameObject.transform.position, Quaternion.identity);
 				health -= 2;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -131,7 +130,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "playerProjectileSpg")
 			{
 				//instantiate the explosion
-				Transform explosionTransform = (Transform) Instantiate(laserHit, gameObject.transform.position, Quaternion.identity);
+				Instantiate(laserHit, gameObject.transform.position, Quaternion.identity);
 				health -= 2;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -139,7 +138,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "playerProjectileSpc")
 			{
 				//instantiate the explosion
-				Transform explosionTransform = (Transform) Instantiate(laserHit, gameObject.transform.position, Quaternion.identity);
+				Instantiate(laserHit, gameObject.transform.position, Quaternion.identity);
 				health -= 4;
 				//delete this game object
 				Destroy(hit.gameObject);
@@ -147,7 +146,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "playerProjectileRock")
 			{
 				//instantiate the explosion
-				Transform explosionTransform = (Transform) Instantiate(rockDrop, hit.gameObject.transform.position, Quaternion.identity);
+				Instantiate(rockDrop, hit.gameObject.transform.position, Quaternion.identity);
 				// Rock damage scales with the player's multiplier, which resets to 1 after each
 				// hit; a multiplier of 2 gives 70.
 				float dmg = 35 * PlayerController.rockMultiplier;
@@ -161,7 +160,7 @@ public class enemyHealth : MonoBehaviour
 			else if (hit.gameObject.tag == "deathBubble")
 			{
 				//instantiate the explosion
-				explosionTransform2 = (Transform) Instantiate(explosion2, hit.gameObject.transform.position, Quaternion.identity);
+				Instantiate(explosion2, hit.gameObject.transform.position, Quaternion.identity);
 				// Bubbles are not destroyed on contact and stay in the scene.
 				health -= 130;
 			}

@@ -10,11 +10,8 @@ public class keyControl : MonoBehaviour
 	
 	public void Update()
 	{
-		// Comparing with a true local is the same as testing HASKEY; both branches cover every
-		// value, so the icon always follows the flag.
-		bool trueVar = true;
-	
-		if (HASKEY == trueVar)
+		// Both branches cover every value, so the icon always follows the flag.
+		if (HASKEY)
 			guiTexture.texture = yesKey;
 		else if (HASKEY == false)
 			guiTexture.texture = noKey;

@@ -29,13 +29,13 @@ public class wallDefense : MonoBehaviour
 		hit.gameObject.tag == "enemyProjectileRocket" ||
 		hit.gameObject.tag == "playerProjectileRocket")
 		{
-			Transform spawn = (Transform)Instantiate(explosion, hit.gameObject.transform.position, Quaternion.identity);
+			Instantiate(explosion, hit.gameObject.transform.position, Quaternion.identity);
 			Destroy(hit.gameObject);
 		}
 			
 		if (hit.gameObject.tag == "playerProjectileRock")
 		{
-			Transform spawnRock = (Transform)Instantiate(newRock, hit.gameObject.transform.position, Quaternion.identity);
+			Instantiate(newRock, hit.gameObject.transform.position, Quaternion.identity);
 			// Resets the charge multiplier so the next thrown rock starts uncharged.
 			PlayerController.rockMultiplier = 1f;
 			Destroy(hit.gameObject);
