@@ -1190,15 +1190,15 @@ public class PlayerController : MonoBehaviour {
 	/// </summary>
 	public void openCapsule()
 	{
-		var healyorna = false;
+		var heals = false;
 		switch (cap)
 		{ 
-			case 1: healyorna = canisterControl.redHealth; break;
-			case 2: healyorna = canisterControl.grnHealth; break;
-			case 3: healyorna = canisterControl.bluHealth; break;
-			case 4: healyorna = canisterControl.prpHealth; break;
+			case 1: heals = canisterControl.redHealth; break;
+			case 2: heals = canisterControl.grnHealth; break;
+			case 3: heals = canisterControl.bluHealth; break;
+			case 4: heals = canisterControl.prpHealth; break;
 		}
-		if (healyorna) 
+		if (heals) 
 		{
 			Instantiate (healBubPF, transform.Find("gun").Find("spawnPoint").transform.position, transform.rotation);
 		} 

@@ -11,10 +11,10 @@ public class Quit2 : MonoBehaviour
 	{
 		// Centres the 200 pixel field across the screen width.
 		int centeredPos = checked(Screen.width / 2 - 100);
-		float otherRoof = (Screen.height * 0.3f) + 25;
+		float fieldTop = (Screen.height * 0.3f) + 25;
 		
 		// Input is capped at 25 characters.
-		stringToEdit = GUI.TextField (new Rect (centeredPos, otherRoof, 200, 20), stringToEdit, 25);
+		stringToEdit = GUI.TextField (new Rect (centeredPos, fieldTop, 200, 20), stringToEdit, 25);
 	}
 	
 	/// <summary>

@@ -11,9 +11,9 @@ public class Quit3 : MonoBehaviour
 	{
 		int centeredPos = checked(Screen.width / 2 - 100);
 		// Places the field 30 percent down the screen plus 25 pixels.
-		float otherRoof = (Screen.height * 0.3f) + 25;
+		float fieldTop = (Screen.height * 0.3f) + 25;
 		
-		stringToEdit = GUI.TextField (new Rect (centeredPos, otherRoof, 200, 20), stringToEdit, 25);
+		stringToEdit = GUI.TextField (new Rect (centeredPos, fieldTop, 200, 20), stringToEdit, 25);
 	}
 	
 	/// <summary>

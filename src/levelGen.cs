@@ -108,13 +108,13 @@ public class levelGen : MonoBehaviour
         roomAccess = new int[roomXLength][];
     }
 
-    public void spawnGuarantee(object firstPos, object secondPos)
+    public void spawnGuarantee(object runnerHeight, object turretHeight)
     {
     	int a;
     	// This draws only from the enabled types, so the spawn always succeeds unless the list is
     	// empty.
     	a = Random.Range(0, enemyOptions.length);
-    	spawnEnemy(enemyOptions[a], secondPos, firstPos);
+    	spawnEnemy(enemyOptions[a], turretHeight, runnerHeight);
     }
     
     public void spawnEnemy(object enemyID, object turretHeight, object runnerHeight)
@@ -180,8 +180,8 @@ public class levelGen : MonoBehaviour
     	// = west. For example, 42 = 2*3*7 has north, south and west doors, so it passes the % 7, %
     	// 3 and % 2 tests here and gets three doors.
     	if (combinedSquare % 7 == 0){
-    	 	// Positions come from checkX/checkY, not from squareX/squareY. Every call in the shown
-    	 	// code passes checkX and checkY, so the two always agree.
+    	 	// Positions come from checkX/checkY, not from squareX/squareY. Every call passes
+    	 	// checkX and checkY, so the two always agree.
     	 	Instantiate (vertDoor, new Vector3 ((checkX*Xspace-11), 3.4f, (checkY*(0-Yspace))), Quaternion.identity);
     	}
     	
@@ -231,13 +231,13 @@ public class levelGen : MonoBehaviour
     	GameObject[] getAllEnemies;
     	getAllEnemies = GameObject.FindGameObjectsWithTag("enemy");
         print( getAllEnemies.Length + " dudes to kill");
-        // Random.Range with int arguments excludes the upper bound, so yoyo is a valid index
+        // Random.Range with int arguments excludes the upper bound, so keyHolder is a valid index
         // whenever at least one enemy exists. With zero tagged enemies, the indexing below throws.
         // The guaranteed spawn at the end of Main exists so that at least one enemy is present.
-        int yoyo = Random.Range(0, getAllEnemies.Length);
-        print( "kill guy " + yoyo);
+        int keyHolder = Random.Range(0, getAllEnemies.Length);
+        print( "kill guy " + keyHolder);
         print( reachableRooms + " rooms reachable");
-        getAllEnemies[yoyo].GetComponent<enemyHealth>().setAsKeyMaster();
+        getAllEnemies[keyHolder].GetComponent<enemyHealth>().setAsKeyMaster();
     }
 
     public void Main()
@@ -429,7 +429,7 @@ public class levelGen : MonoBehaviour
     		moveType = Random.Range(0, 4);
     		curOptions = roomArray[checkX][checkY];
     		
-    		bool vertMove = true;
+    		bool stuck = true;
     		Transform tempTransformx;
     		
     		switch (moveType){
@@ -440,30 +440,30 @@ public class levelGen : MonoBehaviour
     				lastX = checkX;
     				lastY = checkY;
     				checkY -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 3 == 0 && checkY < roomYLength-1 && roomAccess[checkX][checkY+1] == 0){
+    			if (stuck && curOptions % 3 == 0 && checkY < roomYLength-1 && roomAccess[checkX][checkY+1] == 0){
     				lastX = checkX;
     				lastY = checkY;
     				checkY += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 7 == 0 && checkX > 0 && roomAccess[checkX-1][checkY]==0){
+    			if (stuck && curOptions % 7 == 0 && checkX > 0 && roomAccess[checkX-1][checkY]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkX -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 5 == 0 && checkX < roomXLength-1 && roomAccess[checkX+1][checkY]==0){
+    			if (stuck && curOptions % 5 == 0 && checkX < roomXLength-1 && roomAccess[checkX+1][checkY]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkX += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
     			// No unvisited door-connected neighbour was found, so this room becomes the exit.
     			// The levelUp object and the room's doors are placed here, and setting x to 0 ends
     			// the loop.
-    			if (vertMove){
+    			if (stuck){
     				x = 0;
     				placePos = new Vector3 ((checkX*Xspace), 1.1f, (checkY*(0-Yspace)));
 				    tempTransformx = (Transform)Instantiate (levelUp, placePos, Quaternion.identity);
@@ -478,27 +478,27 @@ public class levelGen : MonoBehaviour
     				lastX = checkX;
     				lastY = checkY;
     				checkY += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 7 == 0 && checkX > 0 && roomAccess[checkX-1][checkY]==0){
+    			if (stuck && curOptions % 7 == 0 && checkX > 0 && roomAccess[checkX-1][checkY]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkX -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 5 == 0 && checkX < roomXLength-1 && roomAccess[checkX+1][checkY]==0){
+    			if (stuck && curOptions % 5 == 0 && checkX < roomXLength-1 && roomAccess[checkX+1][checkY]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkX += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 2 == 0 && checkY > 0 && roomAccess[checkX][checkY-1] == 0){
+    			if (stuck && curOptions % 2 == 0 && checkY > 0 && roomAccess[checkX][checkY-1] == 0){
     				lastX = checkX;
     				lastY = checkY;
     				checkY -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove){
+    			if (stuck){
     				x = 0;
     				placePos = new Vector3 ((checkX*Xspace), 1.1f, (checkY*(0-Yspace)));
 				    tempTransformx = (Transform)Instantiate (levelUp, placePos, Quaternion.identity);
@@ -513,27 +513,27 @@ public class levelGen : MonoBehaviour
     				lastX = checkX;
     				lastY = checkY;
     				checkX -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 5 == 0 && checkX < roomXLength-1 && roomAccess[checkX+1][checkY]==0){
+    			if (stuck && curOptions % 5 == 0 && checkX < roomXLength-1 && roomAccess[checkX+1][checkY]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkX += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 2 == 0 && checkY > 0 && roomAccess[checkX][checkY-1] == 0){
+    			if (stuck && curOptions % 2 == 0 && checkY > 0 && roomAccess[checkX][checkY-1] == 0){
     				lastX = checkX;
     				lastY = checkY;
     				checkY -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 3 == 0 && checkY < roomYLength-1 && roomAccess[checkX][checkY+1]==0){
+    			if (stuck && curOptions % 3 == 0 && checkY < roomYLength-1 && roomAccess[checkX][checkY+1]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkY += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove){
+    			if (stuck){
     				x = 0;
     				placePos = new Vector3 ((checkX*Xspace), 1.1f, (checkY*(0-Yspace)));
 				    tempTransformx = (Transform)Instantiate (levelUp, placePos, Quaternion.identity);
@@ -548,27 +548,27 @@ public class levelGen : MonoBehaviour
     				lastX = checkX;
     				lastY = checkY;
     				checkX += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 2 == 0 && checkY > 0 && roomAccess[checkX][checkY-1] == 0){
+    			if (stuck && curOptions % 2 == 0 && checkY > 0 && roomAccess[checkX][checkY-1] == 0){
     				lastX = checkX;
     				lastY = checkY;
     				checkY -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 3 == 0 && checkY < roomYLength-1 && roomAccess[checkX][checkY+1]==0){
+    			if (stuck && curOptions % 3 == 0 && checkY < roomYLength-1 && roomAccess[checkX][checkY+1]==0){
     				lastX = checkX;
     				lastY = checkY;
     				checkY += 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove && curOptions % 7 == 0 && checkX > 0 && roomAccess[checkX-1][checkY]==0){
+    			if (stuck && curOptions % 7 == 0 && checkX > 0 && roomAccess[checkX-1][checkY]==0){
     				lastY = checkY;
     				lastX = checkX;
     				checkX -= 1;
-    				vertMove = false;
+    				stuck = false;
     			}
-    			if (vertMove){
+    			if (stuck){
     				x = 0;
     				placePos = new Vector3 ((checkX*Xspace), 1.1f, (checkY*(0-Yspace)));
 				    tempTransformx = (Transform)Instantiate (levelUp, placePos, Quaternion.identity);
@@ -592,57 +592,57 @@ public class levelGen : MonoBehaviour
     		for (int xPos = 0; xPos < roomXLength; xPos++){
     			// The world position is x*Xspace by -y*Yspace. With the defaults, cell (2,1) sits
     			// at (44, 0, -12).
-    			Vector3 tempTransform = new Vector3 ((xPos*Xspace), 0, (yPos*(0-Yspace)));
+    			Vector3 roomPosition = new Vector3 ((xPos*Xspace), 0, (yPos*(0-Yspace)));
     			int tempRoom = roomArray[xPos][yPos];
     			
     			// Each prefab is matched to the door product for its room. A value of 0 gets no
     			// room prefab.
     			if (tempRoom == 2)
-    				Instantiate(roomN, tempTransform, Quaternion.identity);
+    				Instantiate(roomN, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 3)
-    				Instantiate(roomS, tempTransform, Quaternion.identity);
+    				Instantiate(roomS, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 7)
-    				Instantiate(roomW, tempTransform, Quaternion.identity);
+    				Instantiate(roomW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 5)
-    				Instantiate(roomE, tempTransform, Quaternion.identity);
+    				Instantiate(roomE, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 6)
-    				Instantiate(roomNS, tempTransform, Quaternion.identity);
+    				Instantiate(roomNS, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 14)
-    				Instantiate(roomNW, tempTransform, Quaternion.identity);
+    				Instantiate(roomNW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 10)
-    				Instantiate(roomNE, tempTransform, Quaternion.identity);
+    				Instantiate(roomNE, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 42)
-    				Instantiate(roomNSW, tempTransform, Quaternion.identity);
+    				Instantiate(roomNSW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 30)
-    				Instantiate(roomNSE, tempTransform, Quaternion.identity);
+    				Instantiate(roomNSE, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 210)
-    				Instantiate(roomNSEW, tempTransform, Quaternion.identity);
+    				Instantiate(roomNSEW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 70)
-    				Instantiate(roomNEW, tempTransform, Quaternion.identity);
+    				Instantiate(roomNEW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 21)
-    				Instantiate(roomSW, tempTransform, Quaternion.identity);
+    				Instantiate(roomSW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 15)
-    				Instantiate(roomSE, tempTransform, Quaternion.identity);
+    				Instantiate(roomSE, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 105)
-    				Instantiate(roomSEW, tempTransform, Quaternion.identity);
+    				Instantiate(roomSEW, roomPosition, Quaternion.identity);
     			
     			else if (tempRoom == 35)
-    				Instantiate(roomEW, tempTransform, Quaternion.identity);
+    				Instantiate(roomEW, roomPosition, Quaternion.identity);
     			else if (tempRoom == 1)
-    				Instantiate(roomD, tempTransform, Quaternion.identity);
+    				Instantiate(roomD, roomPosition, Quaternion.identity);
 				//initiate enemies
 				int getRoomEnemies = 0;
 				runnerHeight = null;
