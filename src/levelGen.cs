@@ -102,12 +102,6 @@ public class levelGen : MonoBehaviour
     private int lastX;
     private int lastY;
 
-    public levelGen()
-    {
-        roomArray = new int[roomXLength][];
-        roomAccess = new int[roomXLength][];
-    }
-
     public void spawnGuarantee(object runnerHeight, object turretHeight)
     {
     	int a;
